@@ -284,9 +284,11 @@ namespace ZalvaTo
             txtIMDB.Text = string.Empty;
             txtStudio.Text = string.Empty;
 
-            // Unchecking items changes CheckedIndices while the loop is enumerating it, so this
-            // can throw an exception when more than one item is checked.
-            foreach (int i in cklbAttributes.CheckedIndices)
+            // A copy is walked, because unchecking items changes CheckedIndices.
+            int[] checkedIndices = new int[cklbAttributes.CheckedIndices.Count];
+            cklbAttributes.CheckedIndices.CopyTo(checkedIndices, 0);
+
+            foreach (int i in checkedIndices)
             {
                 cklbAttributes.SetItemCheckState(i, CheckState.Unchecked);
                 cklbAttributes.SetSelected(i, false);
