@@ -56,7 +56,7 @@ namespace ZalvaTo.Stubs
         /// </summary>
         public string SearchByTitle(string movieTitle)
         {
-            string[] words = (movieTitle ?? string.Empty).Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+            string[] words = movieTitle.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 
             List<MovieSearchList> found = catalogue.Titles
                 .Where(t => words.All(w => t.MovieTitle.IndexOf(w, StringComparison.OrdinalIgnoreCase) >= 0))
@@ -121,11 +121,11 @@ namespace ZalvaTo.Stubs
 
             listener.Prefixes.Add("http://*:" + port + "/images/");
             listener.Start();
+            new Thread(ServePosters) { IsBackground = true }.Start();
 
             host = new ServiceHost(new DataSearchStub(catalogue), new Uri("http://localhost:" + port + "/engine/services/wcf/its/datasearch.svc"));
             host.AddServiceEndpoint(typeof(IDataSearchStub), new BasicHttpBinding(), string.Empty);
             host.Open();
-            new Thread(ServePosters) { IsBackground = true }.Start();
         }
 
         private void ServePosters()
@@ -162,12 +162,10 @@ namespace ZalvaTo.Stubs
             host.Close();
         }
 
-        static void Main(string[] args)
+        static void Main()
         {
-            int port = args.Length > 0 ? int.Parse(args[0]) : 8733;
-
-            new StubHost(port, AppDomain.CurrentDomain.BaseDirectory);
-            Console.WriteLine("ITS data search stand-in and poster host on http://localhost:" + port + "/");
+            new StubHost(8733, AppDomain.CurrentDomain.BaseDirectory);
+            Console.WriteLine("ITS data search stand-in and poster host on http://localhost:8733/");
             Thread.Sleep(Timeout.Infinite);
         }
     }
