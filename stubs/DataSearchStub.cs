@@ -162,10 +162,12 @@ namespace ZalvaTo.Stubs
             host.Close();
         }
 
-        static void Main()
+        static void Main(string[] args)
         {
-            new StubHost(8733, AppDomain.CurrentDomain.BaseDirectory);
-            Console.WriteLine("ITS data search stand-in and poster host on http://localhost:8733/");
+            int port = args.Length > 0 ? int.Parse(args[0]) : 8733;
+
+            new StubHost(port, AppDomain.CurrentDomain.BaseDirectory);
+            Console.WriteLine("ITS data search stand-in and poster host on http://localhost:" + port + "/");
             Thread.Sleep(Timeout.Infinite);
         }
     }

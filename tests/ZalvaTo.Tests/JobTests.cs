@@ -1,27 +1,36 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
 using Xunit;
 using ZalvaTo.ITSDataSearch;
 using ZalvaTo.Properties;
-using ZalvaTo.Stubs;
 
 namespace ZalvaTo.Tests
 {
     /// <summary>
     /// Starts the stand-in service from stubs/ on port 8735 and points ZalvaTo's settings at it,
     /// as stubs/ZalvaTo.exe.config does for the program (Mono reads no applicationSettings from a
-    /// test's config).
+    /// test's config). The stand-in runs in its own process: with a ServiceHost in the test's
+    /// domain, Mono can abort while that domain unloads.
     /// </summary>
     public class StubFixture : IDisposable
     {
-        private readonly StubHost host = new StubHost(8735, AppDomain.CurrentDomain.BaseDirectory);
+        private readonly Process stub;
 
         public StubFixture()
         {
             string dir = Path.Combine(Path.GetTempPath(), "ZalvaTo.Tests");
+
+            stub = Process.Start(new ProcessStartInfo("mono", "ITSDataSearchStub.exe 8735")
+            {
+                WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            stub.StandardOutput.ReadLine();
 
             Settings.Default["ServiceURL"] = "http://localhost:8735/engine/services/wcf/its/datasearch.svc";
             Settings.Default["PosterURL"] = "http://localhost:8735/images/w780/";
@@ -32,7 +41,7 @@ namespace ZalvaTo.Tests
 
         public void Dispose()
         {
-            host.Dispose();
+            stub.Kill();
         }
     }
 
