@@ -107,9 +107,8 @@ namespace ZalvaTo.Stubs
     /// gets that file. The poster prefix takes the host "*", as Mono's ServiceHost does for the
     /// same port.
     /// </summary>
-    public class StubHost : IDisposable
+    public class StubHost
     {
-        private readonly ServiceHost host;
         private readonly HttpListener listener = new HttpListener();
         private readonly string posterDir;
 
@@ -123,7 +122,7 @@ namespace ZalvaTo.Stubs
             listener.Start();
             new Thread(ServePosters) { IsBackground = true }.Start();
 
-            host = new ServiceHost(new DataSearchStub(catalogue), new Uri("http://localhost:" + port + "/engine/services/wcf/its/datasearch.svc"));
+            ServiceHost host = new ServiceHost(new DataSearchStub(catalogue), new Uri("http://localhost:" + port + "/engine/services/wcf/its/datasearch.svc"));
             host.AddServiceEndpoint(typeof(IDataSearchStub), new BasicHttpBinding(), string.Empty);
             host.Open();
         }
@@ -154,12 +153,6 @@ namespace ZalvaTo.Stubs
                 {
                 }
             }
-        }
-
-        public void Dispose()
-        {
-            listener.Close();
-            host.Close();
         }
 
         static void Main(string[] args)
