@@ -204,6 +204,7 @@ namespace ZalvaTo
         private void btnSearch_Click(object sender, EventArgs e)
         {
             ClearData();
+            currentMovie = null;
 
             Cursor.Current = Cursors.WaitCursor;
 

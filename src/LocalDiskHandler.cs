@@ -34,9 +34,10 @@ namespace ZalvaTo
                     Directory.CreateDirectory(dirName);
                 }
 
-                var sw = new StreamWriter( dirName + "feature.txt");
-                sw.WriteLine(fileData.ToString());
-                sw.Close();
+                using (var sw = new StreamWriter( dirName + "feature.txt"))
+                {
+                    sw.WriteLine(fileData.ToString());
+                }
 
                 rstValue = true;
             }

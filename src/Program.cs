@@ -15,6 +15,9 @@ namespace ZalvaTo
             // SetCompatibleTextRenderingDefault throws.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // The service calls block the UI thread; Mono can post their replies to the forms'
+            // context there, and the search then waits out its timeout.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             Application.Run(new Form1());
         }
     }

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
+using System.Windows.Forms;
 using Xunit;
 using ZalvaTo.ITSDataSearch;
 using ZalvaTo.Properties;
@@ -113,6 +114,37 @@ namespace ZalvaTo.Tests
             Assert.Equal("ITSID: 4104", File.ReadAllText(Path.Combine(metaDir, "feature.txt")).Trim());
             Assert.True(File.Exists(Path.Combine(posterDir, "Paper Moon Express.jpg")));
             Assert.True(File.Exists(Path.Combine(posterDir, "Paper Moon Express_thumb.jpg")));
+        }
+
+        [Fact]
+        public void ImportAfterASearchThatFindsNothingSavesNoFile()
+        {
+            string feature = Path.Combine(Settings.Default.MetaDataPath, "feature.txt");
+            if (File.Exists(feature))
+                File.Delete(feature);
+
+            // The timer presses OK on each "No results" message while its modal loop runs. The
+            // first comes at start, as Form1 searches for the test host's last argument. Under load,
+            // Mono posts WCF replies to the forms' context, which this blocked thread never runs.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            using (Timer closer = new Timer { Interval = 300 })
+            {
+                closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => !(f is Form1)).ToList().ForEach(f => f.Close());
+                closer.Start();
+                Form1 form = new Form1();
+                form.Show();
+
+                form.Controls.Find("txtSearchTitle", true)[0].Text = "frost line";
+                ((Button)form.Controls.Find("btnSearch", true)[0]).PerformClick();
+                Assert.Equal("Frost Line", form.Controls.Find("txtSelectedTitle", true)[0].Text);
+
+                form.Controls.Find("txtSearchTitle", true)[0].Text = "no such title";
+                ((Button)form.Controls.Find("btnSearch", true)[0]).PerformClick();
+                ((Button)form.Controls.Find("btnImport", true)[0]).PerformClick();
+                form.Close();
+            }
+
+            Assert.False(File.Exists(feature));
         }
 
         [Fact]
