@@ -81,7 +81,7 @@ namespace ZalvaTo
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            int fileOk = 0;
+            bool fileOk = false;
             string attributes = CheckedAttributes();
 
             if (currentMovie == null)
@@ -137,9 +137,7 @@ namespace ZalvaTo
 
                 sb.AppendLine();
 
-                int runtime = currentMovie.RunTime;
-
-                    sb.Append("RunTime: " + runtime.ToString());
+                    sb.Append("RunTime: " + currentMovie.RunTime.ToString());
 
                 sb.AppendLine();
 
@@ -155,10 +153,7 @@ namespace ZalvaTo
 
                 sb.AppendLine();
 
-                // The runtime variable is reused here to hold the ITS id.
-                runtime = currentMovie.ITSID;
-            
-                sb.Append("ITSID: " + runtime.ToString());
+                sb.Append("ITSID: " + currentMovie.ITSID.ToString());
                 sb.AppendLine();
 
                     sb.Append("IMDB: " + currentMovie.IMDBID.ToString());
@@ -183,7 +178,7 @@ namespace ZalvaTo
             {
 
                 LocalDiskHandler handler = new LocalDiskHandler();
-                fileOk = handler.SaveMetaDataFile(metaData, cleanedTitle.Trim()) ? 1 : 0;
+                fileOk = handler.SaveMetaDataFile(metaData, cleanedTitle.Trim());
 
                 bool posterOK = false;
                 if (currentMovie.Poster.Trim().Length > 0)
@@ -191,7 +186,7 @@ namespace ZalvaTo
 
                 // The app closes when either the metadata file or the poster was saved; if both
                 // fail the form stays open so the user can retry.
-                if ((fileOk | (posterOK ? 1 : 0)) != 0)
+                if (fileOk || posterOK)
                 {
                     Cursor.Current = Cursors.Default;
                     Application.Exit();
