@@ -776,21 +776,19 @@ namespace ZalvaTo
                 string key = lbMovieList.SelectedValue.ToString();
 
                 int tmdbid = 0;
-                int key1 = 0;
+                int itsMovieID = 0;
 
                 // The list ValueMember "MovieKey" is split on a comma: the first part is the TMDB
-                // id and the second is the other key passed to GetMovieData. If either part does
-                // not parse it stays 0, and a TMDB id of 0 returns without loading anything.
-                string[] values = key.Split(Convert.ToChar(","));
+                // id and the second the ITS id. If either part does not parse it stays 0, and a
+                // TMDB id of 0 returns without loading anything.
+                string[] values = key.Split(',');
 
                 int.TryParse(values[0], out tmdbid);
-                int.TryParse(values[1], out key1);
-                
-                string movieData = string.Empty;
+                int.TryParse(values[1], out itsMovieID);
 
                 if (tmdbid != 0)
                 {
-                    MovieData movie = new ITSHandler().GetMovieData(key1, tmdbid);
+                    MovieData movie = new ITSHandler().GetMovieData(itsMovieID, tmdbid);
 
                     if (movie == null)
                     {
@@ -810,7 +808,7 @@ namespace ZalvaTo
                     DateTime reldate = DateTime.Now;
                     DateTime.TryParse(movie.ReleaseDate, out reldate);
 
-                    txtRelease.Text = reldate.ToShortDateString(); ;
+                    txtRelease.Text = reldate.ToShortDateString();
                     txtIMDB.Text = movie.IMDBID.ToString();
                     txtStudio.Text = movie.Distributor;
 
