@@ -55,7 +55,7 @@ namespace ZalvaTo
 
             if (params_passed != null || params_passed.Length != 0)
             {
-                cmd_args = params_passed.GetValue(params_passed.Length - 1).ToString();
+                cmd_args = params_passed[params_passed.Length - 1];
 
                 if (cmd_args.Contains("ZalvaTo"))  //The app was called with no parameters, just the app name
                     cmd_args = string.Empty;
@@ -251,9 +251,7 @@ namespace ZalvaTo
         {
             StringBuilder sb = new StringBuilder();
 
-            int i = 0;
-
-            for (; i <= cklbAttributes.Items.Count - 1; ++i)
+            for (int i = 0; i <= cklbAttributes.Items.Count - 1; ++i)
             {
                 string att = "N";
 
