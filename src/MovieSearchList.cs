@@ -21,11 +21,7 @@ namespace ZalvaTo
         {
             get
             {
-                var MovieIDStr = MovieID.ToString();
-                var ITSMovieIDStr = ITSMovieID.ToString();
-                var Key = MovieIDStr + "," + ITSMovieIDStr;
-
-                return Key;
+                return MovieID.ToString() + "," + ITSMovieID.ToString();
             }
         }
 
