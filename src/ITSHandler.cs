@@ -37,7 +37,7 @@ namespace ZalvaTo
         public List<FeatureAttribute> GetAttributes()
         {
             var rstValue = string.Empty;
-            List<FeatureAttribute> engList = null;
+            List<FeatureAttribute> attList = null;
 
             try
             {
@@ -63,15 +63,15 @@ namespace ZalvaTo
                 try
                 {
                     var jSS = new JavaScriptSerializer();
-                    engList = jSS.Deserialize<List<FeatureAttribute>>(rstValue);
+                    attList = jSS.Deserialize<List<FeatureAttribute>>(rstValue);
                 }
                 catch
                 {
-                    engList = null;
+                    attList = null;
                 }
             }
 
-            return engList;
+            return attList;
         }
 
         public MovieData GetMovieData(int itsMovieID, int tmdbID)
@@ -117,7 +117,7 @@ namespace ZalvaTo
         public List<MovieSearchList> SearchMovieTitle(string title)
         {
             var rstValue = string.Empty;
-            List<MovieSearchList> engList = null;
+            List<MovieSearchList> movieList = null;
 
             try
             {
@@ -141,15 +141,15 @@ namespace ZalvaTo
                 try
                 {
                     var jSS = new JavaScriptSerializer();
-                    engList = jSS.Deserialize<List<MovieSearchList>>(rstValue);
+                    movieList = jSS.Deserialize<List<MovieSearchList>>(rstValue);
                 }
                 catch
                 {
-                    engList = null;
+                    movieList = null;
                 }
             }
 
-            return engList;
+            return movieList;
         }
 
     }
